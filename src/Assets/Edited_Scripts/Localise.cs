@@ -1,0 +1,107 @@
+using System.Collections.Generic; // Needed to use Lists and Dictionary
+using UnityEngine;
+using UnityEngine.UI;
+
+using ArabicSupport;
+
+public partial class Localise : MonoBehaviour
+{
+    public static string language;
+    public static int languageInt;
+    public static string powerUnitStr;
+    public string[] currentPowerUnit; // Current Watt Unit used 
+
+    // used to store which item in the lists dictionary is being used
+    static Dictionary<string, int> settings_dictionary_json;
+    static Dictionary<string, int> settings_dictionary_txt;
+    static Dictionary<string, int> renbeto_dictionary_json;
+    static Dictionary<string, int> renbeto_dictionary_txt;
+    static Dictionary<string, int> netSys_currentData_dictionary_txt;
+    static Dictionary<string, int> netSys_Status_dictionary_json;
+    static Dictionary<string, int> netSys_Status_dictionary_txt;
+    static Dictionary<string, int> netSys_LOAD_dictionary_json;
+    static Dictionary<string, int> netSys_LOAD_dictionary_txt;
+    static Dictionary<string, int> settingsDRT_dictionary_json;
+    static Dictionary<string, int> settingsDRT_dictionary_txt;
+    static Dictionary<string, int> contentsDRT_dictionary_json;
+    static Dictionary<string, int> contentsDRT_dictionary_txt;
+    static Dictionary<string, int> dailyTasks_dictionary_json;
+    static Dictionary<string, int> dailyTasks_dictionary_txt;
+    static Dictionary<string, int> productListToday_dictionary_json;
+    static Dictionary<string, int> productListToday_dictionary_txt;
+    static Dictionary<string, int> productListPast_dictionary_json;
+    static Dictionary<string, int> productListPast_dictionary_txt;
+    static Dictionary<string, int> last7DaysSales_dictionary_json;
+    static Dictionary<string, int> last7DaysSales_dictionary_txt;
+    static Dictionary<string, int> pastSalesInOneYear_dictionary_json;
+    static Dictionary<string, int> pastSalesInOneYear_dictionary_txt;
+    static Dictionary<string, int> importantLog_dictionary_json;
+    static Dictionary<string, int> importantLog_dictionary_txt;
+    static Dictionary<string, int> inventory_dictionary_json;
+    static Dictionary<string, int> inventory_dictionary_txt;
+    static Dictionary<string, int> devInfo_dictionary_json;
+    static Dictionary<string, int> devInfo_dictionary_txt;
+    static Dictionary<string, int> related_devInfo_dictionary_json;
+    static Dictionary<string, int> related_devInfo_dictionary_txt; 
+    static Dictionary<string, int> dongle_status_dictionary_json;
+    static Dictionary<string, int> dongle_status_dictionary_txt;
+    static Dictionary<string, int> add_dongle_dictionary_json;
+    static Dictionary<string, int> add_dongle_dictionary_txt;
+    static Dictionary<string, int> up_down_related_dictionary_json;
+    static Dictionary<string, int> up_down_related_dictionary_txt;
+    static Dictionary<string, int> default_pv_strings_dictionary_json;
+    static Dictionary<string, int> default_pv_strings_dictionary_txt;
+    static Dictionary<string, int> freq_dropdown_list_dictionary_json;
+    static Dictionary<string, int> freq_dropdown_list_dictionary_txt;
+    static Dictionary<string, int> grid_dropdown_list_dictionary_json;
+    static Dictionary<string, int> grid_dropdown_list_dictionary_txt;
+    static Dictionary<string, int> load_type_dropdown_list_dictionary_json;
+    static Dictionary<string, int> load_type_dropdown_list_dictionary_txt;
+    static Dictionary<string, int> logout_dictionary_json;
+    static Dictionary<string, int> logout_dictionary_txt;
+    static Dictionary<string, int> mppts_txt;
+    static Dictionary<string, int> lookup_dictionary_49;
+    static Dictionary<string, int> lookup_dictionary_50;
+    static Dictionary<string, int> lookup_dictionary_51;
+    static Dictionary<string, int> lookup_dictionary_52;
+    static Dictionary<string, int> lookup_dictionary_53;
+    static Dictionary<string, int> lookup_dictionary_54;
+    static Dictionary<string, int> lookup_dictionary_55;
+    static Dictionary<string, int> lookup_dictionary_56;
+    static Dictionary<string, int> lookup_dictionary_57;
+    static Dictionary<string, int> lookup_dictionary_58;
+    static Dictionary<string, int> lookup_dictionary_59;
+    static Dictionary<string, int> lookup_dictionary_60;
+    static Dictionary<string, int> lookup_dictionary_61;
+    static Dictionary<string, int> lookup_dictionary_62;
+    static Dictionary<string, int> lookup_dictionary_63;
+    static Dictionary<string, int> lookup_dictionary_64;
+    static Dictionary<string, int> lookup_dictionary_65;
+    static Dictionary<string, int> lookup_dictionary_66;
+    static Dictionary<string, int> lookup_dictionary_67;
+    static Dictionary<string, int> lookup_dictionary_68;
+    static Dictionary<string, int> lookup_dictionary_69;
+    static Dictionary<string, int> lookup_dictionary_70;
+    static Dictionary<string, int> lookup_dictionary_71;
+    static Dictionary<string, int> lookup_dictionary_72;
+    static Dictionary<string, int> lookup_dictionary_73;
+    static Dictionary<string, int> lookup_dictionary_74;
+    static Dictionary<string, int> lookup_dictionary_75;
+    static Dictionary<string, int> lookup_dictionary_76;
+    static Dictionary<string, int> lookup_dictionary_77;
+    static Dictionary<string, int> lookup_dictionary_78;
+    static Dictionary<string, int> lookup_dictionary_79;
+    static Dictionary<string, int> lookup_dictionary_80;
+    static Dictionary<string, int> lookup_dictionary_81;
+    static Dictionary<string, int> lookup_dictionary_82;
+    static Dictionary<string, int> lookup_dictionary_83;
+    static Dictionary<string, int> lookup_dictionary_84;
+    static Dictionary<string, int> lookup_dictionary_85;
+    static Dictionary<string, int> lookup_dictionary_86;
+    static Dictionary<string, int> lookup_dictionary_87;
+    static Dictionary<string, int> lookup_dictionary_88;
+    static Dictionary<string, int> lookup_dictionary_89;
+    static Dictionary<string, int> lookup_dictionary_90;
+    static Dictionary<string, int> lookup_dictionary_91;
+    static Dictionary<string, int> lookup_dictionary_92;
+}

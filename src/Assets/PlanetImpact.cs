@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PlanetImpact : MonoBehaviour
+{
+    public bool inTarget, hitPlanet;
+    public PlanetTarget target;
+}
