@@ -37,14 +37,14 @@ public class PotatoProjectiles : MonoBehaviour
     int orbitingSpudInt = 0;
     public Transform laserPool;
     public GameObject laserPoolPrefab;
-    public static List<SpudFire> lasers = new List<SpudFire>();
+    public static List<PotatoFire> lasers = new List<PotatoFire>();
     int lasersInt = 0;
 
     public void CreateLaserPool()
     {
         foreach (Transform child in laserPool)
         {
-            lasers.Add(child.gameObject.GetComponent<SpudFire>());
+            lasers.Add(child.gameObject.GetComponent<PotatoFire>());
         }
     }
     

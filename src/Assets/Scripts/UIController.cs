@@ -320,6 +320,7 @@ public class UIController : MonoBehaviour
 			file.Close();
 			
 			Localise.language = data.language;
+			Localise.languageInt = data.languageInt;
 		}
 		
 		else

@@ -129,6 +129,29 @@ public class GameController : MonoBehaviour
     void Awake()
     {
         Application.targetFrameRate = 30;
+        gameController = gameControllerRef;
+        physicsController = physicsControllerRef;
+        holdResources = holdResourcesRef;
+        holdResearch = holdResearchRef;
+        spaceTime = spaceTimeRef;
+        wordOutputter = wordOutputterRef;
+        informerControl = informerControlRef;
+        tapController = tapControllerRef;
+        soundController = soundControllerRef;
+        potatoProjectiles = potatoProjectilesRef;
+        loadSaveFile = loadSaveFileRef;
+        bootUpControl = bootUpControlRef;
+        planetPuzzles = planetPuzzlesRef;
+        localise = localiseRef;
+        woScript = woScriptRef;
+        timeTravel = timeTravelRef;
+        uiController = uiControllerRef;
+        loadGameElements = loadGameElementsRef;
+        kinetigen = kinetigenRef;
+        holdPrefabs = holdPrefabsRef;
+        jumpToReality = jumpToRealityRef;
+        options = optionsRef;
+        locReference = locReferenceRef;
     }
 
     // Start is called before the first frame update
@@ -157,6 +180,7 @@ public class GameController : MonoBehaviour
         if (pauseStatus && !inBlur)
         {
             inBlur = true;
+            RecordTime();
 
             if (saveEnabled)
             {

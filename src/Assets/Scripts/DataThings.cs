@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class DataThings {
+	public string language;
+	public int languageInt;
+}

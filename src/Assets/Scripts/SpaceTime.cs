@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SpaceTime : MonoBehaviour {
+	public static int realYear;
+}

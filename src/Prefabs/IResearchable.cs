@@ -1,0 +1,5 @@
+public interface IResearchable
+{
+    void SetData();
+    void ResearchThing();
+}
