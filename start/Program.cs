@@ -50,7 +50,7 @@ public static class Game
 			case "--dpi": Screen.dpi = float.Parse(v, inv); break;
 			case "--device": SystemInfo.deviceModel = v; break;
 			case "--language": Application.systemLanguage = Enum.Parse<SystemLanguage>(v, true); break;
-			case "--data": Application.persistentDataPath = Path.GetFullPath(v); break;
+			case "--data": Application.persistentDataPath = Directory.CreateDirectory(v).FullName; break;
 			case "--power": power = float.Parse(v, inv); break;
 			case "--planet": GameScene.planet = v; break;
 			default: o.WriteLine("error: unknown option " + args[i]); break;

@@ -14,10 +14,10 @@ using UnityStandardAssets.ImageEffects;
 public static class GameScene
 {
 	public static string planet;
-	// Gravity: acceleration 0.02 * G * M / r^2 (PhysicsController adds force * fixedDeltaTime). The planet view sits
-	// apart from the system view (whose sun must be at the origin): the stand-in's physics has no layers.
+	// Gravity: acceleration 0.02 * G * M / r^2 (PhysicsController adds force * fixedDeltaTime). Both views sit at the
+	// origin, each on its own layer (its prefabs too), so their colliders never meet.
 	const float G = 200, solMass = 100;
-	static readonly Vector3 pvPlace = new Vector3(0, 0, 500);
+	const int PV = 8, SV = 9;
 	static readonly string[] planets = { "mercury", "venus", "mars", "ceres", "jupiter", "saturn", "uranus", "neptune", "pluto", "eris" };
 	static Transform assets;
 	static GameObject laserPool;
@@ -73,6 +73,12 @@ public static class GameScene
 		return g;
 	}
 
+	static void Layer(Transform t, int layer)
+	{
+		t.gameObject.layer = layer;
+		foreach (Transform c in t) Layer(c, layer);
+	}
+
 	static PhysicsObject Body(string name, Transform parent, string type, Vector3 pos, float scale, float mass, params Type[] t)
 	{
 		PhysicsObject p = Go(name, parent, pos, scale, new[] { typeof(Rigidbody), typeof(MeshRenderer), typeof(PhysicsObject) }.Concat(t).ToArray()).GetComponent<PhysicsObject>();
@@ -107,22 +113,23 @@ public static class GameScene
 	{
 		assets = new GameObject("Assets").transform;
 		Host.Prefab(assets.gameObject);
+		Transform pvAssets = Go("Planet View Prefabs", assets, Vector3.zero, 1).transform, svAssets = Go("System View Prefabs", assets, Vector3.zero, 1).transform;
 		foreach (string n in new[] { "probetato", "potatoPlant", "taterTower", "spudGun", "potatoLauncher", "planetMasher", "potatank", "tallPotato" })
 		{
-			PhysicsObject t = Body(n, assets, n.ToLower(), Vector3.zero, 0.5f, 1, typeof(BoxCollider), typeof(TrailRenderer));
+			PhysicsObject t = Body(n, pvAssets, n.ToLower(), Vector3.zero, 0.5f, 1, typeof(BoxCollider), typeof(TrailRenderer));
 			t.initialVelocity = new Vector3(0, 2, 0);
 			typeof(HoldPrefabs).GetField(n).SetValue(null, t.gameObject);
 		}
 		Go("Gun", HoldPrefabs.spudGun.transform, Vector3.zero, 1, typeof(GunRotate));
-		PhysicsObject pod = Body("Hopper Pod", assets, "hopperpod", new Vector3(0, -0.5f, 0), 1, 0.5f);
+		PhysicsObject pod = Body("Hopper Pod", pvAssets, "hopperpod", new Vector3(0, -0.5f, 0), 1, 0.5f);
 		pod.rb.isKinematic = true;
 		HoldPrefabs.hopperPod = pod.gameObject;
 
-		PhysicsObject sol = Body("Sol", assets, "sol", Vector3.zero, 4, solMass, typeof(SphereCollider), typeof(Sol));
+		PhysicsObject sol = Body("Sol", svAssets, "sol", Vector3.zero, 4, solMass, typeof(SphereCollider), typeof(Sol));
 		Go("Surface", sol.transform, Vector3.zero, 1, typeof(MeshRenderer), typeof(RotateObject)).GetComponent<RotateObject>().axis = new Vector3(0, 0, 0.5f);
 		sol.transform.GetChild(0).GetComponent<MeshRenderer>().material.color = new Color(1, 0.8f, 0.2f);
 		HoldPrefabs.sol = sol.gameObject;
-		PhysicsObject earth = Body("Planet One SV", assets, "planetone", new Vector3(0, 12, 0), 1, 3, typeof(SphereCollider), typeof(TrailRenderer));
+		PhysicsObject earth = Body("Planet One SV", svAssets, "planetone", new Vector3(0, 12, 0), 1, 3, typeof(SphereCollider), typeof(TrailRenderer));
 		earth.GetComponent<TrailRenderer>().enabled = false;
 		Go("Sun Pointer", earth.transform, Vector3.zero, 1, typeof(PointAtTarget));
 		Launch(earth, sol, Speed(solMass, 12, 12));
@@ -131,12 +138,12 @@ public static class GameScene
 		for (int i = 0; i < planets.Length; i++)
 		{
 			float a = i * 2.4f;
-			PhysicsObject p = Body(char.ToUpper(planets[i][0]) + planets[i].Substring(1), assets, planets[i], new Vector3(Mathf.Sin(a), Mathf.Cos(a), 0) * radius[i], size[i], mass[i], typeof(SphereCollider));
+			PhysicsObject p = Body(char.ToUpper(planets[i][0]) + planets[i].Substring(1), svAssets, planets[i], new Vector3(Mathf.Sin(a), Mathf.Cos(a), 0) * radius[i], size[i], mass[i], typeof(SphereCollider));
 			Launch(p, sol, Speed(solMass, radius[i], radius[i]));
 			typeof(HoldPrefabs).GetField(planets[i]).SetValue(null, p.gameObject);
 		}
-		HoldPrefabs.svSpud = Body("Spud", assets, "spud", Vector3.zero, 0.3f, 3, typeof(SphereCollider)).gameObject;
-		HoldPrefabs.svPotato = Body("Potato", assets, "potato", Vector3.zero, 0.5f, 9, typeof(SphereCollider)).gameObject;
+		HoldPrefabs.svSpud = Body("Spud", svAssets, "spud", Vector3.zero, 0.3f, 3, typeof(SphereCollider)).gameObject;
+		HoldPrefabs.svPotato = Body("Potato", svAssets, "potato", Vector3.zero, 0.5f, 9, typeof(SphereCollider)).gameObject;
 
 		HoldPrefabs.uiMessage = Tx("Message", assets).gameObject;
 		HoldPrefabs.endingOne = UI("Ending One", assets).gameObject;
@@ -177,7 +184,7 @@ public static class GameScene
 		rd.important = imp.GetComponent<CanvasGroup>();
 		HoldPrefabs.uiResearch = r.gameObject;
 
-		laserPool = Go("Laser Pool", assets, Vector3.zero, 1);
+		laserPool = Go("Laser Pool", pvAssets, Vector3.zero, 1);
 		for (int i = 0; i < 4; i++)
 		{
 			PotatoFire f = Go("Laser", laserPool.transform, Vector3.zero, 1, typeof(ParticleSystem), typeof(PotatoFire)).GetComponent<PotatoFire>();
@@ -192,6 +199,8 @@ public static class GameScene
 			f.laserCol1 = new Color(1, 0.3f, 0.3f);
 			f.laserCol2 = new Color(1, 1, 1, 0);
 		}
+		Layer(pvAssets, PV);
+		Layer(svAssets, SV);
 	}
 
 	public static void Build()
@@ -426,7 +435,7 @@ public static class GameScene
 		u.resizeCover.SetActive(false);
 
 		// The planet view: the four planets (the current one shown), their holds, the hopper, particles, cameras.
-		Transform pv = Go("Planet View", null, pvPlace, 1).transform;
+		Transform pv = Go("Planet View", null, Vector3.zero, 1).transform;
 		GameController.planetViewTransform = pv;
 		Transform pivot = Go("Planet One Pivot", pv, Vector3.zero, 1).transform;
 		PhysicsObject one = Body("Planet One", pivot, "planetone", Vector3.zero, 6, 2.725f, typeof(SphereCollider), typeof(Planet), typeof(TrailRenderer), typeof(PlanetRotate));
@@ -450,7 +459,7 @@ public static class GameScene
 				typeof(GameController).GetField("planet" + n + k + "ProbeHold").SetValue(gc, Go("Planet " + n + " " + k + " Probes", pv, Vector3.zero, 1).transform);
 		PhysicsObject current = planet == "planetTwo" ? PhysicsController.marsPV : planet == "planetThree" ? PhysicsController.neptunePV : planet == "planetFour" ? four : one;
 		foreach (PhysicsObject p in new[] { one, PhysicsController.marsPV, PhysicsController.neptunePV, four }) p.gameObject.SetActive(p == current);
-		PhysicsObject hopper = PhysicsController.hopper = Body("Hopper", pv, "hopper", new Vector3(0, 21, 0), 0.5f, 1);
+		PhysicsObject hopper = PhysicsController.hopper = Body("Hopper", pv, "hopper", new Vector3(0, 21, 0), 0.5f, 1, typeof(SphereCollider), typeof(TrailRenderer));
 		CopyShadowRotation hopperShadow = Go("Hopper Shadow", hopper.transform, Vector3.zero, 1, typeof(CopyShadowRotation)).GetComponent<CopyShadowRotation>();
 		hopper.gravSource = current;
 		hopper.isDead = false;
@@ -504,5 +513,7 @@ public static class GameScene
 			typeof(UIController).GetField(n + "CamTrans").SetValue(u, cam.GetComponent<TranslucentImageSource>());
 			typeof(UIController).GetField(n + "ShadCam").SetValue(u, Go(n + "ShadCam", anchor, Vector3.zero, 1, typeof(Camera)).GetComponent<Camera>());
 		}
+		Layer(pv, PV);
+		Layer(sv, SV);
 	}
 }

@@ -47,7 +47,7 @@ namespace UnityEngine
 
         static GameObject Clone(GameObject s, Dictionary<Object, Object> map, List<(Component, Component)> pairs)
         {
-            var g = new GameObject(s.name, s.transform is RectTransform) { activeSelf = s.activeSelf };
+            var g = new GameObject(s.name, s.transform is RectTransform) { activeSelf = s.activeSelf, layer = s.layer };
             map[s] = g;
             foreach (Component c in s.components)
             {
@@ -89,6 +89,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         public bool activeSelf { get; internal set; } = true;
+        public int layer { get; set; }
         internal bool asset;
         internal List<Component> components = new List<Component>();
         public Transform transform { get; private set; }

@@ -57,7 +57,8 @@ namespace UnityEngine
                 }
                 r.force = Vector3.zero;
             }
-            // Trigger pairs: two live colliders that overlap, not on the same body, at least one with a body.
+            // Trigger pairs: two live colliders that overlap, not on the same body, at least one with a body, on the same
+            // layer (a plain stand-in for Unity's layer collision matrix: each layer meets only itself).
             var live = Host.colliders.FindAll(c => c.Live);
             var pos = live.ConvertAll(c => c.transform.position);
             var rad = live.ConvertAll(c => c.radius);
@@ -67,7 +68,7 @@ namespace UnityEngine
             for (int i = 0; i < live.Count; i++)
                 for (int j = i + 1; j < live.Count; j++)
                 {
-                    if (body[i] == body[j] || Vector3.Distance(pos[i], pos[j]) > rad[i] + rad[j]) continue;
+                    if (body[i] == body[j] || live[i].gameObject.layer != live[j].gameObject.layer || Vector3.Distance(pos[i], pos[j]) > rad[i] + rad[j]) continue;
                     var p = (live[i], live[j]);
                     now.Add(p);
                     if (!Host.touching.Contains(p)) entered.Add(p);

@@ -1,15 +1,5 @@
 using UnityEngine;
 
-public class OtherPlanet : MonoBehaviour {
-
-	void OnTriggerEnter(Collider other){
-		TriggerHit(other);
-	}
-
-	public void TriggerHit(Collider other){
-		PhysicsObject physObj = other.gameObject.GetComponent<PhysicsObject>();
-		if(physObj != null){
-			physObj.RemovePhysics();
-		}
-	}
+// A planet other than planet one: things that hit it land, as on planet one.
+public class OtherPlanet : Planet {
 }
