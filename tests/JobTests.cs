@@ -177,7 +177,7 @@ public class JobTests
 		Assert.True(PhysicsController.sol.rb.mass >= GameController.potatoProjectiles.targetSunMass);
 		Assert.Contains("The sun is now a black hole.", Messages);
 		Assert.InRange(PhysicsController.sol.transform.localScale.x, 2, 3);
-		Assert.NotNull(Idea("ApproachEventHorizon"));
+		Assert.Equal("Approach Event Horizon", Idea("ApproachEventHorizon").titleSpan.text);
 		Assert.Contains(GameController.physicsController.particleHoldSystemView.Cast<Transform>(), t => t.gameObject.activeSelf);
 		NoException();
 	}
@@ -200,7 +200,8 @@ public class JobTests
 		Assert.NotNull(Idea("ReturnToEarthAgain"));
 		Do("click ReturnToEarthAgain");
 		Transform hopper = PhysicsController.hopper.transform, planet = PhysicsController.planetOnePv.transform;
-		Assert.Equal(planet.localScale.y / 2 + hopper.localScale.y / 2, Vector3.Distance(hopper.position, planet.position), 1);
+		float surface = planet.localScale.y / 2 + hopper.localScale.y / 2;
+		Assert.InRange(Vector3.Distance(hopper.position, planet.position), surface - 0.1f, surface + 0.1f);
 		NoException();
 	}
 
@@ -312,6 +313,8 @@ public class JobTests
 		Quaternion r0 = ring.rotation;
 		Do("wait 0.5");
 		Assert.NotEqual(r0, ring.rotation);
+		Transform shadow = PhysicsController.planetOnePv.transform.parent.Find("Shadow Anchor");
+		Assert.Equal(PhysicsController.planetOneSV.transform.GetChild(0).rotation, shadow.rotation);
 		NoException();
 
 		Launch("--power", "120000");
@@ -324,8 +327,6 @@ public class JobTests
 		Assert.True(GameController.gameController.effectsWhiteFlash.gameObject.activeSelf);
 		Do("wait 1.5");
 		Assert.All(moving.Zip(before), m => Assert.NotEqual(m.Second, m.First.rotation));
-		Transform shadow = PhysicsController.planetOnePv.transform.parent.Find("Shadow Anchor");
-		Assert.Equal(PhysicsController.planetOneSV.transform.GetChild(0).rotation, shadow.rotation);
 		Assert.Equal(new Vector2(40, 0), square.anchoredPosition);
 		Assert.False(GameController.gameController.planetOnePuzzle.activeSelf);
 		Assert.False(GameController.gameController.effectsWhiteFlash.gameObject.activeSelf);

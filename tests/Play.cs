@@ -22,7 +22,12 @@ static class Play
 	}
 
 	public static void Do(params string[] lines) { foreach (string l in lines) Game.Command(l); }
-	public static void NoException() => Assert.DoesNotContain("exception:", Out);
+	// No exception, neither in a command (printed) nor in the game's own frames (logged by the host).
+	public static void NoException()
+	{
+		Assert.DoesNotContain("exception:", Out);
+		Assert.Empty(Host.errors);
+	}
 	public static string[] Messages => Out.Split('\n').Where(l => l.StartsWith("message: ")).Select(l => l.Substring(9).TrimEnd('\r')).ToArray();
 	public static int Sounds(string clip) => Out.Split('\n').Count(l => l.TrimEnd('\r') == "sound: " + clip);
 	public static GameObject Obj(string name) => Host.objects.First(g => g.name == name);
@@ -32,9 +37,9 @@ static class Play
 	public static float Alpha(GameObject g) => g.GetComponent<CanvasGroup>().alpha;
 
 	// A thing made on planet four, placed where Saturn's force field (switched on) meets it and the planet doesn't.
-	public static PhysicsObject HitForceField(string item = "ItemPlanetMasher")
+	public static PhysicsObject HitForceField()
 	{
-		Do("click " + item);
+		Do("click ItemPlanetMasher");
 		PhysicsObject p = PhysicsController.physObjects.Last();
 		ForceField ff = GameController.holdResearch.forceField;
 		ff.forceFieldActive = true;

@@ -219,6 +219,8 @@ public class GameController : MonoBehaviour
             timeCalc = 0;
 
         // Simulate appropriate number of seconds of simulations
+        foreach (PhysicsObject phys in PhysicsController.physObjects)
+            phys.pseudoVelocity = phys.rb.velocity;
         bool simulationsComplete = false;
         int i = 0;
         float timeCounter = 0;
