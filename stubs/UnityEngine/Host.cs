@@ -83,7 +83,6 @@ namespace UnityEngine
             object y = c.routine.Current;
             c.frame = frame;
             c.until = y is WaitForSeconds w ? time + w.seconds : 0;
-            c.wait = y as Coroutine;
         }
 
         public static void Prefab(GameObject go) => go.asset = true;
@@ -129,7 +128,7 @@ namespace UnityEngine
             {
                 if (c.done) continue;
                 if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) c.done = true;
-                else if (frame > c.frame && time + 1e-6 >= c.until && (c.wait == null || c.wait.done)) Step(c);
+                else if (frame > c.frame && time + 1e-6 >= c.until) Step(c);
             }
             coroutines.RemoveAll(c => c.done);
             foreach (var i in invokes.ToArray())
@@ -148,12 +147,6 @@ namespace UnityEngine
                 foreach (MonoBehaviour b in behaviours.ToArray())
                     if (b.awoken && !b.started && Live(b)) { b.started = again = true; Send(b, "Start"); }
             }
-        }
-
-        public static void Run(float seconds)
-        {
-            double end = time + seconds;
-            while (time + 1e-6 < end) Frame();
         }
 
         static void Broadcast(string name, params object[] args)
@@ -223,7 +216,6 @@ namespace UnityEngine
     {
         public static float deltaTime => Host.inFixed ? fixedDeltaTime : Host.dt;
         public static float fixedDeltaTime => 0.02f;
-        public static float time => (float)(Host.inFixed ? Host.fixedTime : Host.time);
     }
 
     public enum KeyCode { None, Escape }
@@ -279,7 +271,6 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         public static void LoadScene(int sceneBuildIndex) => Host.loadPending = true;
-        public static void LoadScene(string sceneName) => Host.loadPending = true;
         public static Scene GetActiveScene() => new Scene();
     }
 }

@@ -180,7 +180,6 @@ namespace UnityEngine
         internal bool done;
         internal int frame;
         internal double until;
-        internal Coroutine wait;
     }
 
     public sealed class WaitForSeconds
