@@ -134,6 +134,8 @@ public static class Game
 			if ((g = Find(arg)) == null) return;
 			Button b = ButtonIn(g.transform);
 			if (b == null) { o.WriteLine("error: no active button on or under " + arg); return; }
+			for (Transform t = b.transform; t != null; t = t.parent)
+				if (t.GetComponent<CanvasGroup>() is CanvasGroup c && (!c.interactable || !c.blocksRaycasts)) { o.WriteLine("error: " + arg + " is under a canvas group that takes no clicks"); return; }
 			b.onClick.Invoke();
 			break;
 		case "hover":

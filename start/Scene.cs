@@ -209,6 +209,11 @@ public static class GameScene
 		GameController.playingFreshGame = true;
 		GameController.currentPlanet = planet;
 		PhysicsController.physObjects = new List<PhysicsObject>();
+		PotatoProjectiles.spudguns = new List<PhysicsObject>();
+		PotatoProjectiles.potatolaunchers = new List<PhysicsObject>();
+		PotatoProjectiles.guns = new List<Transform>();
+		PotatoProjectiles.launchers = new List<Transform>();
+		PotatoProjectiles.lasers = new List<PotatoFire>();
 		if (!HoldResearch.boosterActivated)
 		{
 			PotatoProjectiles.startSunMass = solMass;

@@ -18,7 +18,7 @@ public class JobTests
 		Assert.Equal("FR", Localise.language);
 		Assert.Equal(Mathf.RoundToInt(3.6f * 96 / 25.4f), U.typeTiny);
 		float s = UIController.sectionWidth;
-		Assert.InRange(s, 1, 1920 / 3f);
+		Assert.Equal((356, 358), (Mathf.RoundToInt(s), Mathf.RoundToInt(UIController.sectionHeight)));
 		Assert.Equal(new Vector2(s, UIController.sectionHeight), U.woScreen.sizeDelta);
 		Assert.Equal(960 - s / 2, U.woScreen.anchoredPosition.x);
 		Assert.Equal(s / 2 - 960, U.infoScreen.anchoredPosition.x);
@@ -28,12 +28,16 @@ public class JobTests
 	[Fact]
 	public void WindowResize()
 	{
-		Launch("--screen", "1920x1080");
+		Launch("--screen", "1920x1080", "--power", "120000");
+		Do("click System Peeker Button", "click PlanetBooster", "click ItemSpudGun");
 		GameController before = GameController.gameController;
 		Do("resize 1280x720", "wait 3");
 		Assert.NotSame(before, GameController.gameController);
 		Assert.Equal(1280, UIController.screenWidth);
 		Assert.Equal(1280 / 2f - UIController.sectionWidth / 2, U.woScreen.anchoredPosition.x);
+		float mass = PhysicsController.sol.rb.mass;
+		Do("wait 6");
+		Assert.Equal(mass, PhysicsController.sol.rb.mass);
 		NoException();
 	}
 
@@ -104,7 +108,7 @@ public class JobTests
 	[Fact]
 	public void ThingMakerIdeaListerTabs()
 	{
-		Launch("--platform", "Android", "--screen", "1080x1920", "--dpi", "440");
+		Launch("--platform", "Android", "--screen", "1080x1920", "--dpi", "440", "--power", "10");
 		GameObject tm = GameController.thingMakerContent, il = GameController.ideaListerContent;
 		Assert.Equal((1f, 0f), (Alpha(tm), Alpha(il)));
 		foreach (string panel in new[] { "ps", "il" })
@@ -114,8 +118,10 @@ public class JobTests
 			Assert.Equal((1f, 0f), (Alpha(tm), Alpha(il)));
 		}
 		GameController.bootUpControl.currentPanel = "";
-		Do("click Idea Lister Button");
+		Do("click Idea Lister Button", "click ItemSolar");
 		Assert.Equal((0f, 1f), (Alpha(tm), Alpha(il)));
+		Assert.Equal(0, Item("ItemSolar").count);
+		Assert.Contains("error: ItemSolar", Out);
 		Do("click Thing Maker Button");
 		Assert.Equal((1f, 0f), (Alpha(tm), Alpha(il)));
 		Assert.Equal(1, Sounds("uiIdeaLister"));
@@ -173,6 +179,7 @@ public class JobTests
 		string[] fired = GameController.sunPotatoHold.Cast<Transform>().Select(t => t.name).ToArray();
 		Assert.Contains("Spud(Clone)", fired);
 		Assert.Contains("Potato(Clone)", fired);
+		Assert.All(PotatoProjectiles.lasers, l => Assert.True(l.laserSides.transform.GetChild(0).GetComponent<MeshRenderer>().material.color.a < 0.5f));
 		Assert.True(PotatoProjectiles.massReached);
 		Assert.True(PhysicsController.sol.rb.mass >= GameController.potatoProjectiles.targetSunMass);
 		Assert.Contains("The sun is now a black hole.", Messages);
@@ -340,6 +347,7 @@ public class JobTests
 		Assert.Equal("AR", Localise.language);
 		string unit = GameController.localise.currentPowerUnit[6];
 		Assert.Equal(ArabicFixer.Fix("15,000,000 " + unit), Idea("EscapePlanetFour").costSpan.text);
+		Assert.Equal(ArabicFixer.Fix(unit), U.staticUnits.text);
 		Do("click ItemSolar", "away 100", "wait 2");
 		Assert.Contains(ArabicFixer.Fix(unit), Messages.Single());
 		Assert.DoesNotContain(unit, Messages.Single());

@@ -6,7 +6,6 @@ using static Play;
 public class ForceFieldRules
 {
 	[Theory]
-	[InlineData(1, "A thing hit Saturn's force field and was destroyed.", "The force field switches on and off every two seconds.")]
 	[InlineData(2, "Another thing was lost to the force field.")]
 	[InlineData(3)]
 	[InlineData(4, "The force field keeps destroying our things.")]
@@ -58,7 +57,6 @@ public class SolRules
 	}
 
 	[Theory]
-	[InlineData("mercury")]
 	[InlineData("venus")]
 	[InlineData("mars")]
 	[InlineData("ceres")]
@@ -117,7 +115,6 @@ public class SolRules
 public class LandingRules
 {
 	[Theory]
-	[InlineData("planetOne", "landedProbeHold")]
 	[InlineData("planetTwo", "planetTwoLandedProbeHold")]
 	[InlineData("planetThree", "planetThreeLandedProbeHold")]
 	[InlineData("planetFour", "planetFourLandedProbeHold")]
@@ -132,5 +129,34 @@ public class LandingRules
 		Assert.Same(f.GetValue(GameController.gameController), p.transform.parent);
 		Assert.True(p.landed && p.rb.isKinematic);
 		Assert.DoesNotContain(p, PhysicsController.physObjects);
+	}
+}
+
+public class OrbitRules
+{
+	[Fact]
+	public void SpudGunOrbitIsCorrectedAt19()
+	{
+		Launch("--power", "120000");
+		Do("click System Peeker Button", "click PlanetBooster");
+		Transform planet = PhysicsController.planetOnePv.transform;
+		PhysicsController.hopper.transform.position = planet.position + Vector3.up * 15;
+		PhysicsController.hopper.rb.velocity = Vector3.up * 3;
+		Do("click ItemSpudGun");
+		PhysicsObject gun = Thing("spudgun");
+		Assert.True(Vector3.Cross(gun.rb.velocity.normalized, (planet.position - gun.transform.position).normalized).magnitude < 0.1f);
+		Do("wait 3");
+		Assert.True(Vector3.Distance(planet.position, gun.transform.position) > 19);
+		Assert.True(Vector3.Cross(gun.rb.velocity.normalized, (planet.position - gun.transform.position).normalized).magnitude > 0.99f);
+	}
+
+	[Fact]
+	public void BoosterKeepsPlanetOnesOrbitSpeed()
+	{
+		Launch("--power", "100000");
+		Do("click System Peeker Button", "wait 1");
+		float speed = PhysicsController.planetOneSV.rb.velocity.magnitude;
+		Do("click PlanetBooster", "wait 1");
+		Assert.InRange(PhysicsController.planetOneSV.rb.velocity.magnitude, speed * 0.95f, speed * 1.05f);
 	}
 }

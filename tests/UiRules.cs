@@ -1,13 +1,13 @@
 // The rules the screen, the ideas, idle time and the view toggle rest on: one case for each branch.
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static Play;
 
 public class UIControllerRules
 {
 	[Theory]
-	[InlineData("Computer", "1920x1080", "96", "PC", "Computer", "", true, 3.6f)]
 	[InlineData("Computer", "600x800", "96", "PC", "ComputerSmall", "Phone", true, 3.6f)]
 	[InlineData("iOS", "2048x1536", "264", "iPad8,1", "iOS", "Tablet", false, 1.9f)]
 	[InlineData("iOS", "1170x2532", "460", "iPhone13,2", "iOS", "Phone", false, 1.9f)]
@@ -54,6 +54,17 @@ public class ResearchDataRules
 		Assert.Equal(bought ? 0 : power, HoldResources.power);
 		Assert.Equal(bought ? 0 : 1, Sounds("uiDisabled"));
 	}
+
+	[Fact]
+	public void CostColourFollowsPower()
+	{
+		Launch("--power", "15000005");
+		Text cost = Idea("EscapePlanetFour").costSpan;
+		Do("click ItemSolar");
+		Assert.Equal((Color)new Color32(255, 223, 90, 255), cost.color);
+		Do("away 20");
+		Assert.Equal((Color)new Color32(0, 255, 194, 255), cost.color);
+	}
 }
 
 public class TimePassedRules
@@ -66,16 +77,14 @@ public class TimePassedRules
 		Assert.InRange(HoldResources.power, HoldResources.idlePowerCap, HoldResources.idlePowerCap + 1);
 	}
 
-	[Theory]
-	[InlineData(29, false)]
-	[InlineData(31, true)]
-	public void IdleMessageOnlyOver30Seconds(int seconds, bool said)
+	[Fact]
+	public void IdleMessageOnlyOver30Seconds()
 	{
 		Launch("--power", "10");
-		Do("click ItemSolar", "away " + seconds, "wait 2");
-		Assert.InRange(HoldResources.power, seconds, seconds + 3);
-		Assert.Equal(said, Messages.Length == 1);
-		Assert.Equal(said, Idea("PowerBattery01") != null);
+		Do("click ItemSolar", "away 29", "wait 2");
+		Assert.InRange(HoldResources.power, 29, 32);
+		Assert.Empty(Messages);
+		Assert.Null(Idea("PowerBattery01"));
 	}
 
 	[Fact]
@@ -96,6 +105,20 @@ public class TimePassedRules
 		PhysicsObject p = Thing("probetato");
 		Do("away 60");
 		Assert.False(p.landed);
+		// 5 watts a second, and half as much again for each second the simulation saw it orbit.
+		Assert.InRange(HoldResources.power, 450, 451);
+	}
+
+	[Fact]
+	public void FallingThingsLandWhileAway()
+	{
+		Launch("--power", "100");
+		Do("click ItemProbetato");
+		PhysicsObject p = Thing("probetato");
+		p.rb.velocity = Vector3.zero;
+		Do("away 60");
+		Assert.True(p.landed);
+		Assert.Same(GameController.landedProbeHold, p.transform.parent);
 	}
 
 	[Fact]

@@ -35,8 +35,7 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public int particleCount { get; private set; }
-        public void Emit(int count) => particleCount += count;
+        public void Emit(int count) { }
     }
 
     public class Camera : Behaviour
@@ -78,14 +77,10 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
-        public bool loop;
-        public bool isPlaying { get; private set; }
 
         public void Play()
         {
             if (!isActiveAndEnabled || clip == null) return;
-            isPlaying = true;
             Host.onSound?.Invoke(clip);
         }
 
@@ -93,8 +88,6 @@ namespace UnityEngine
         {
             if (isActiveAndEnabled && clip != null) Host.onSound?.Invoke(clip);
         }
-
-        public void Stop() => isPlaying = false;
     }
 
     public class CanvasGroup : Behaviour

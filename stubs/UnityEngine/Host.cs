@@ -264,7 +264,6 @@ namespace UnityEngine.SceneManagement
 {
     public struct Scene
     {
-        public string name => "Main";
         public int buildIndex => 0;
     }
 

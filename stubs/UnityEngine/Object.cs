@@ -25,7 +25,6 @@ namespace UnityEngine
 
         public static void Destroy(Object o) { if (o) Host.doomed.Add(o); }
 
-        public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null, true);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);
 
         // Copies the whole hierarchy: components and their fields (public ones of the game's scripts, all of the
@@ -162,7 +161,6 @@ namespace UnityEngine
         public Transform transform => go.transform;
         public override string name { get => go.name; set => go.name = value; }
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
     }
 
     public class Behaviour : Component

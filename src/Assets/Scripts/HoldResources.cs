@@ -19,7 +19,12 @@ public class HoldResources : MonoBehaviour {
 
 	public void UpdatePower(){
 		GameController.uiController.staticPower.text = power.ToString("n0");
-		GameController.uiController.staticUnits.text = GameController.localise.currentPowerUnit[Localise.languageInt];
+		if(Localise.language != "AR"){
+			GameController.uiController.staticUnits.text = GameController.localise.currentPowerUnit[Localise.languageInt];
+		}else{
+			GameController.uiController.staticUnits.text = ArabicSupport.ArabicFixer.Fix(GameController.localise.currentPowerUnit[Localise.languageInt]);
+		}
+		GameController.holdResearch.CheckResearchAffordable();
 	}
 
 	public void UpdatePowerGain(){

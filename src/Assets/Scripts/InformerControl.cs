@@ -3,10 +3,18 @@ using UnityEngine;
 public class InformerControl : MonoBehaviour {
 
 	public void InformerUp(string which){
-		(which == "thingmaker" ? GameController.uiController.tmIndicator : GameController.uiController.ilIndicator).transform.parent.gameObject.SetActive(true);
+		if(which == "thingmaker"){
+			GameController.uiController.tmIndicator.transform.parent.gameObject.SetActive(true);
+		}else{
+			GameController.uiController.ilIndicator.transform.parent.gameObject.SetActive(true);
+		}
 	}
 
 	public void InformerClear(string which){
-		(which == "thingmaker" ? GameController.uiController.tmIndicator : GameController.uiController.ilIndicator).transform.parent.gameObject.SetActive(false);
+		if(which == "thingmaker"){
+			GameController.uiController.tmIndicator.transform.parent.gameObject.SetActive(false);
+		}else{
+			GameController.uiController.ilIndicator.transform.parent.gameObject.SetActive(false);
+		}
 	}
 }

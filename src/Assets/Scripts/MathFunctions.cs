@@ -13,7 +13,7 @@ public static class MathFunctions {
 
 	public static Vector3 CorrectVelocity(PhysicsObject body, PhysicsObject source){
 		Vector3 dir = source.transform.position - body.transform.position;
-		return Vector3.Cross(Vector3.forward, dir).normalized * Mathf.Sqrt(gravityStrengthRef * source.rb.mass / dir.magnitude);
+		return Vector3.Cross(Vector3.forward, dir).normalized * Mathf.Sqrt(gravityStrengthRef * source.rb.mass / (dir.magnitude * Time.fixedDeltaTime));
 	}
 
 	public static float EaseInExpo(float t, float b, float c, float d){

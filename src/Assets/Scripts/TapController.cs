@@ -26,6 +26,16 @@ public class TapController : MonoBehaviour {
 	}
 
 	public void MoveDynamicSpreadTo(int panel){
-		panelFocus = new string[] {"ps", "pl", "wo"}[panel];
+		switch(panel){
+			case 0:
+			panelFocus = "ps";
+			break;
+			case 1:
+			panelFocus = "pl";
+			break;
+			case 2:
+			panelFocus = "wo";
+			break;
+		}
 	}
 }
