@@ -144,10 +144,12 @@ public class OrbitRules
 		PhysicsController.hopper.rb.velocity = Vector3.up * 3;
 		Do("click ItemSpudGun");
 		PhysicsObject gun = Thing("spudgun");
-		Assert.True(Vector3.Cross(gun.rb.velocity.normalized, (planet.position - gun.transform.position).normalized).magnitude < 0.1f);
+		// The sine of the angle between the gun's velocity and the line to its planet: 0 along it, 1 across it.
+		float Across() => Vector3.Cross(gun.rb.velocity.normalized, (planet.position - gun.transform.position).normalized).magnitude;
+		Assert.True(Across() < 0.1f);
 		Do("wait 3");
 		Assert.True(Vector3.Distance(planet.position, gun.transform.position) > 19);
-		Assert.True(Vector3.Cross(gun.rb.velocity.normalized, (planet.position - gun.transform.position).normalized).magnitude > 0.99f);
+		Assert.True(Across() > 0.99f);
 	}
 
 	[Fact]
