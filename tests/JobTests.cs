@@ -74,6 +74,13 @@ public class JobTests
 		Launch("--data", dir, "--language", "German");
 		Assert.Equal("FR", Localise.language);
 		NoException();
+		// A file cut short: the language comes from the system, and the layout is still made.
+		byte[] saved = File.ReadAllBytes(file);
+		File.WriteAllBytes(file, saved[..(saved.Length / 2)]);
+		Launch("--data", dir, "--language", "German");
+		Assert.Equal("GE", Localise.language);
+		Assert.Equal(Mathf.RoundToInt(3.6f * 96 / 25.4f), U.typeTiny);
+		NoException();
 	}
 
 	[Fact]

@@ -107,6 +107,9 @@ public class TimePassedRules
 		Assert.False(p.landed);
 		// 5 watts a second, and half as much again for each second the simulation saw it orbit.
 		Assert.InRange(HoldResources.power, 450, 451);
+		// Longer away than the idle cap: the orbit is simulated, and paid, up to the cap only.
+		Do("away 7200");
+		Assert.InRange(HoldResources.power, 450 + 3600 * 7.5f, 451 + 3600 * 7.5f);
 	}
 
 	[Fact]

@@ -265,7 +265,7 @@ public class PotatoProjectiles : MonoBehaviour
         dir *= 1000;
         right *= 250;
         Vector3 finalVelo = right + dir;
-        GameController.physicsController.PlaceParticle(particlePos, finalVelo* Time.deltaTime, "disintegrateBlackhole", 8);
+        GameController.physicsController.PlaceParticle(particlePos, finalVelo* Time.fixedDeltaTime, "disintegrateBlackhole", 8);
         Invoke("CreateBlackHoleParticle", 1);
     }
 

@@ -192,6 +192,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine, null);
         public Coroutine StartCoroutine(string methodName) => Host.StartCoroutine(this, (IEnumerator)Host.Send(this, methodName), methodName);
+        public Coroutine StartCoroutine(string methodName, object value) => Host.StartCoroutine(this, (IEnumerator)Host.Send(this, methodName, value), methodName);
 
         public void StopCoroutine(string methodName)
         {

@@ -192,7 +192,7 @@ public class ResearchData : MonoBehaviour, IPointerEnterHandler, IPointerExitHan
 			itemTargetShiftAlpha = 1;
 		}
 
-		StartCoroutine(ShiftItemLayout(expand));
+		StartCoroutine("ShiftItemLayout", expand);
 	}
 
 	IEnumerator ShiftItemLayout(bool expand){

@@ -4,6 +4,7 @@ using ArabicSupport;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 public class UIController : MonoBehaviour 
@@ -261,22 +262,22 @@ public class UIController : MonoBehaviour
 			
 			if (platStr == "ComputerSmall") 
 			{
-				if (screenWidth < 568 || screenHeight < 698) 
+				if (UnityEngine.Screen.width < 568 || UnityEngine.Screen.height < 698) 
 				{
 					int tempW = 570;
 					int tempH = 700;
 					
-					if (screenWidth > 570)
+					if (UnityEngine.Screen.width > 570)
 					{
-						tempW = Mathf.RoundToInt(screenWidth);
+						tempW = UnityEngine.Screen.width;
 					}
 					
-					if (screenHeight > 700)
+					if (UnityEngine.Screen.height > 700)
 					{
-						tempH = Mathf.RoundToInt(screenHeight);
+						tempH = UnityEngine.Screen.height;
 					}
 					
-					Screen.SetResolution(tempW, tempH, true); 
+					Screen.SetResolution(tempW, tempH, false); 
 					
 					if (GameController.saveEnabled)
 					{
@@ -311,14 +312,20 @@ public class UIController : MonoBehaviour
 	
 	private void Awake()
 	{
+		DataThings data = null;
 		if (File.Exists(Application.persistentDataPath + "/dataThing.dat"))
 		{
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream file = File.Open(Application.persistentDataPath + "/dataThing.dat", FileMode.Open);
-
-			DataThings data = (DataThings)bf.Deserialize(file);
-			file.Close();
-			
+			bf.Binder = new DataThingsBinder();
+			using (FileStream file = File.Open(Application.persistentDataPath + "/dataThing.dat", FileMode.Open))
+			{
+				try { data = bf.Deserialize(file) as DataThings; }
+				catch (SerializationException) { }
+			}
+		}
+		
+		if (data != null)
+		{
 			Localise.language = data.language;
 			Localise.languageInt = data.languageInt;
 		}
@@ -778,9 +785,9 @@ public class UIController : MonoBehaviour
 			{
 				sidePadding = Mathf.RoundToInt((screenWidth - temp3) / 2f);
 				
-				if (sidePadding < Mathf.RoundToInt(MmToPx(typeTiny * 2.5f)))
+				if (sidePadding < Mathf.RoundToInt(typeTiny * 2.5f))
 				{
-					sidePadding = Mathf.RoundToInt(MmToPx(typeTiny * 2.5f));
+					sidePadding = Mathf.RoundToInt(typeTiny * 2.5f);
 				}
 			}
 
@@ -1124,7 +1131,7 @@ public class UIController : MonoBehaviour
 	void SetInfoScreen()
 	{
 		infoMask.sizeDelta = new Vector2(screenWidth * 3, infoMask.sizeDelta.y);
-		infoMask.anchoredPosition = new Vector2(0f, infoMask.anchoredPosition.x);
+		infoMask.anchoredPosition = new Vector2(0f, infoMask.anchoredPosition.y);
 		
 		infoShip.fontSize = typeTitle;
 		RectTransform temp = infoShip.gameObject.GetComponent<RectTransform>();

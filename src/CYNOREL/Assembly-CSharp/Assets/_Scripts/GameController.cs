@@ -231,7 +231,7 @@ public class GameController : MonoBehaviour
         float potatankNum = 0;
         float tallPotatoNum = 0;
 
-        while (!simulationsComplete && timeCounter < timeCalc)
+        while (!simulationsComplete && timeCounter < timeCalc && timeCounter < HoldResources.idlePowerCap)
         {
             bool arePhysicsObjectsAvailable = false;
             for (int p = 0; p < PhysicsController.physObjects.Count; p++)
