@@ -72,16 +72,16 @@ public class PhysicsController : MonoBehaviour
     {
         // Make Physics Object
         GameObject phO = Instantiate(prefab, parent);
-        PhysicsObject src = phO.GetComponent<PhysicsObject>();
+        PhysicsObject physObj = phO.GetComponent<PhysicsObject>();
 
         // Position
         phO.transform.position = source.gameObject.transform.position;
         // Velocity
-        src.rb.velocity = source.rb.velocity * speedLoss;
+        physObj.rb.velocity = source.rb.velocity * speedLoss;
         // Assign suitable gravSource
-        if (src.type == "probetato" || src.type == "spudnik" || src.type == "potatoplant" || src.type == "tatertower" ||
-            src.type == "spudgun" || src.type == "potatolauncher" || src.type == "planetmasher" || src.type == "spudalite" || src.type == "potatank" ||
-            src.type == "planetmasher2" || src.type == "tallpotato")
+        if (physObj.type == "probetato" || physObj.type == "spudnik" || physObj.type == "potatoplant" || physObj.type == "tatertower" ||
+            physObj.type == "spudgun" || physObj.type == "potatolauncher" || physObj.type == "planetmasher" || physObj.type == "spudalite" || physObj.type == "potatank" ||
+            physObj.type == "planetmasher2" || physObj.type == "tallpotato")
         {
             PhysicsObject planet = null;
             switch (GameController.currentPlanet)
@@ -100,19 +100,19 @@ public class PhysicsController : MonoBehaviour
                     break;
             }
 
-            src.gravSource = planet;
+            physObj.gravSource = planet;
 
-            if(src.type == "spudgun")
+            if(physObj.type == "spudgun")
             {
-                PotatoProjectiles.spudguns.Add(src);
+                PotatoProjectiles.spudguns.Add(physObj);
             }
-            if (src.type == "potatolauncher")
+            if (physObj.type == "potatolauncher")
             {
-                PotatoProjectiles.potatolaunchers.Add(src);
+                PotatoProjectiles.potatolaunchers.Add(physObj);
             }
         }
         // Add to P.O. list
-        physObjects.Add(src);
+        physObjects.Add(physObj);
 
         // Return phys obj
         return phO;
@@ -137,17 +137,17 @@ public class PhysicsController : MonoBehaviour
 
         PhysicsController.physObjects.RemoveAt(target);
         HoldResearch.boosterActivated = true;
-        Transform maker = HoldResources.thingMakerList.Find("ItemSpudGun");
-        Transform jumper = HoldResources.thingMakerList.Find("ItemPotatoLauncher");
-        if (maker != null)
+        Transform spudGun = HoldResources.thingMakerList.Find("ItemSpudGun");
+        Transform potatoLauncher = HoldResources.thingMakerList.Find("ItemPotatoLauncher");
+        if (spudGun != null)
         {
-            maker.gameObject.GetComponent<ItemData>().conditionsMet = true;
-            maker.gameObject.GetComponent<ItemData>().UpdateInfo();
+            spudGun.gameObject.GetComponent<ItemData>().conditionsMet = true;
+            spudGun.gameObject.GetComponent<ItemData>().UpdateInfo();
         }
-        if (jumper != null)
+        if (potatoLauncher != null)
         {
-            jumper.gameObject.GetComponent<ItemData>().conditionsMet = true;
-            jumper.gameObject.GetComponent<ItemData>().UpdateInfo();
+            potatoLauncher.gameObject.GetComponent<ItemData>().conditionsMet = true;
+            potatoLauncher.gameObject.GetComponent<ItemData>().UpdateInfo();
         }
 
         planetOneRad = Vector3.Distance(planetOneSV.gameObject.transform.position, planetOneSV.gravSource.gameObject.transform.position);
@@ -288,45 +288,45 @@ public class PhysicsController : MonoBehaviour
             phy.gravSource = sol;
         }
 
-        // Instance masher
-        Particle masher = null;
+        // Instance particle
+        Particle particle = null;
         if (lifeType != "disintegrateBlackhole")
         {
-            masher = particles[particleToPlace].GetComponent<Particle>();
+            particle = particles[particleToPlace].GetComponent<Particle>();
         }
         else
         {
-            masher = particlesSystemView[particleToPlaceSys].GetComponent<Particle>();
+            particle = particlesSystemView[particleToPlaceSys].GetComponent<Particle>();
         }
-        masher.lifeType = lifeType;
-        masher.lifeT = 0f;
-        masher.life = life;
+        particle.lifeType = lifeType;
+        particle.lifeT = 0f;
+        particle.life = life;
 
         // Update source relation material appropriately
-        MeshRenderer mashRend = null;
+        MeshRenderer particleRend = null;
         if (lifeType != "disintegrateBlackhole")
         {
-            mashRend = particles[particleToPlace].GetComponent<MeshRenderer>();
+            particleRend = particles[particleToPlace].GetComponent<MeshRenderer>();
         }
         else
         {
-            mashRend = particlesSystemView[particleToPlaceSys].GetComponent<MeshRenderer>();
+            particleRend = particlesSystemView[particleToPlaceSys].GetComponent<MeshRenderer>();
         }     
         if (lifeType != "disintegrateBlackhole")
         {
             if (lifeType == "disintegrate")
             {
-                mashRend.material = white;
+                particleRend.material = white;
             }
             else
             {
                 MeshRenderer planetRend = phy.gravSource.GetComponent<MeshRenderer>();
-                mashRend.material = planetRend.material;
+                particleRend.material = planetRend.material;
             }
         }
         else
         {
-            mashRend.material = white;
+            particleRend.material = white;
         }
 
         // Deploy
@@ -529,8 +529,8 @@ public class PhysicsController : MonoBehaviour
         csr.target = planetOneSV.gameObject.transform.GetChild(0).transform;
 
         // All planet shadows
-        Transform dirGhost = planetOnePv.gameObject.transform.parent.transform.Find("Shadow Anchor");
-        csr = dirGhost.gameObject.GetComponent<CopyShadowRotation>();
+        Transform shadowAnchor = planetOnePv.gameObject.transform.parent.transform.Find("Shadow Anchor");
+        csr = shadowAnchor.gameObject.GetComponent<CopyShadowRotation>();
         csr.target = planetOneSV.gameObject.transform.GetChild(0).transform;
 
         // No ideas

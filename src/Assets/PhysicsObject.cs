@@ -133,19 +133,19 @@ public class PhysicsObject : MonoBehaviour {
 
             if (type == "spudgun" && currDist >= 19f)
             {
-                Vector3 dirToSpud = (gravSource.transform.position - transform.position).normalized;
-                Vector3 pseudoVelocity = Vector3.Cross(Vector3.forward, dirToSpud).normalized;
+                Vector3 dirToPlanet = (gravSource.transform.position - transform.position).normalized;
+                Vector3 orbitDir = Vector3.Cross(Vector3.forward, dirToPlanet).normalized;
                 rb.velocity = Vector3.zero;
-                rb.AddForce(pseudoVelocity * 38f);
+                rb.AddForce(orbitDir * 38f);
 
                 orbitCorrected = true;
             }
             if (type == "potatolauncher" && currDist >= 20f)
             {
-                Vector3 dirToSpud = (gravSource.transform.position - transform.position).normalized;
-                Vector3 pseudoVelocity = Vector3.Cross(Vector3.forward, dirToSpud).normalized;
+                Vector3 dirToPlanet = (gravSource.transform.position - transform.position).normalized;
+                Vector3 orbitDir = Vector3.Cross(Vector3.forward, dirToPlanet).normalized;
                 rb.velocity = Vector3.zero;
-                rb.AddForce(pseudoVelocity * 36.2f);
+                rb.AddForce(orbitDir * 36.2f);
 
                 orbitCorrected = true;
             }
@@ -153,18 +153,18 @@ public class PhysicsObject : MonoBehaviour {
             {
                 if(GameController.currentPlanet != "planetFour")
                 {
-                    Vector3 dirToSpud = (gravSource.transform.position - transform.position).normalized;
-                    Vector3 pseudoVelocity = Vector3.Cross(Vector3.left, dirToSpud).normalized;
+                    Vector3 dirToPlanet = (gravSource.transform.position - transform.position).normalized;
+                    Vector3 orbitDir = Vector3.Cross(Vector3.left, dirToPlanet).normalized;
                     rb.velocity = Vector3.zero;
-                    rb.AddForce(pseudoVelocity * 55f);
+                    rb.AddForce(orbitDir * 55f);
                     orbitCorrected = true;
                 }
                 else
                 {
-                    Vector3 dirToSpud = (gravSource.transform.position - transform.position).normalized;
-                    Vector3 pseudoVelocity = Vector3.Cross(Vector3.left, dirToSpud).normalized;
+                    Vector3 dirToPlanet = (gravSource.transform.position - transform.position).normalized;
+                    Vector3 orbitDir = Vector3.Cross(Vector3.left, dirToPlanet).normalized;
                     rb.velocity = Vector3.zero;
-                    rb.AddForce(pseudoVelocity * 220f);
+                    rb.AddForce(orbitDir * 220f);
                     orbitCorrected = true;
                 }            
             }

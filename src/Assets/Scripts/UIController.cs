@@ -1955,12 +1955,12 @@ public class UIController : MonoBehaviour
 			child.GetComponent<LayoutElement>().minHeight = typeTiny * 2;
 		}
 
-		VerticalLayoutGroup credsTest = credsVert.gameObject.GetComponent<VerticalLayoutGroup>();
-		RectOffset bobby = new RectOffset(0, 0, Mathf.RoundToInt(screenHeight / 2f - 5 * (typeTiny * 2) - typeLarge * 2), Mathf.RoundToInt(screenHeight / 2f - kinetigenHeight));
-		credsTest.padding = bobby;
+		VerticalLayoutGroup credsLayout = credsVert.gameObject.GetComponent<VerticalLayoutGroup>();
+		RectOffset credsPadding = new RectOffset(0, 0, Mathf.RoundToInt(screenHeight / 2f - 5 * (typeTiny * 2) - typeLarge * 2), Mathf.RoundToInt(screenHeight / 2f - kinetigenHeight));
+		credsLayout.padding = credsPadding;
 
-		float brombo = credsTest.padding.top + credsTest.padding.bottom;
-		credsVert.sizeDelta = new Vector2(credsVert.sizeDelta.x, brombo + credsVert.transform.childCount * (typeTiny * 2));
+		float credsPaddingHeight = credsLayout.padding.top + credsLayout.padding.bottom;
+		credsVert.sizeDelta = new Vector2(credsVert.sizeDelta.x, credsPaddingHeight + credsVert.transform.childCount * (typeTiny * 2));
 
 		RectTransform credsHide = creditsCanvas.GetChild(2).GetComponent<RectTransform>();
 		credsHide.anchoredPosition = new Vector2(0f, 0f);

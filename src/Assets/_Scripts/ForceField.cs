@@ -73,8 +73,8 @@ public class ForceField : MonoBehaviour
             // Add some particles heading away from impact, then destroy the probe
             for (int p = 0; p < 6; p++)
             {
-                Vector3 behave = new Vector3(physObj.rb.velocity.x * Random.Range(0.0f, 1.0f), physObj.rb.velocity.y * Random.Range(0.0f, 1.0f), physObj.rb.velocity.z * Random.Range(0.0f, 1.0f));
-                GameController.physicsController.PlaceParticle(physObj.gameObject.transform.position, behave, "disintegrate", Random.Range(0.9f, 2.2f));
+                Vector3 velocity = new Vector3(physObj.rb.velocity.x * Random.Range(0.0f, 1.0f), physObj.rb.velocity.y * Random.Range(0.0f, 1.0f), physObj.rb.velocity.z * Random.Range(0.0f, 1.0f));
+                GameController.physicsController.PlaceParticle(physObj.gameObject.transform.position, velocity, "disintegrate", Random.Range(0.9f, 2.2f));
             }
 
             // Remove from physics system

@@ -409,19 +409,19 @@ public class GameController : MonoBehaviour
         // Irish pride!
         otherIdlePowerGain *= HoldResources.irishPride;
 
-        float powmGain = otherIdlePowerGain * timeCalc;
+        float powerGain = otherIdlePowerGain * timeCalc;
         if (probeItem != null)
-            powmGain += (probeNum * probeItem.powerGain * probeItem.multiplier) / 2;
+            powerGain += (probeNum * probeItem.powerGain * probeItem.multiplier) / 2;
         if (potatoPlantItem != null)
-            powmGain -= potatoPlantNum * potatoPlantItem.powerGain * potatoPlantItem.multiplier;
+            powerGain -= potatoPlantNum * potatoPlantItem.powerGain * potatoPlantItem.multiplier;
         if (taterTowerItem != null)
-            powmGain -= taterTowerNum * taterTowerItem.powerGain * taterTowerItem.multiplier;
+            powerGain -= taterTowerNum * taterTowerItem.powerGain * taterTowerItem.multiplier;
 
-        HoldResources.power += powmGain;
+        HoldResources.power += powerGain;
 
         if (HoldResearch.ruinsRevealed && !HoldResearch.ruinsAnalysed)
         {
-            HoldResearch.ruinsData += powmGain;
+            HoldResearch.ruinsData += powerGain;
             if (HoldResearch.ruinsData >= holdResearch.ruinsDataRequired)
             {
                 WordOutputter.QueueMessage(woScript.m31, "text", 1.5f);
@@ -435,16 +435,16 @@ public class GameController : MonoBehaviour
             }
         }
 
-        if (!BootUpControl.bootingUp && timeCalc > 30 && powmGain > 0)
+        if (!BootUpControl.bootingUp && timeCalc > 30 && powerGain > 0)
         {
             string[] idleGainMessage;
             if (beenIdleOnce)
             {
-                idleGainMessage = localise.PowerGained(powmGain);
+                idleGainMessage = localise.PowerGained(powerGain);
             }
             else
             {
-                idleGainMessage = localise.FirstPowerGained(powmGain);
+                idleGainMessage = localise.FirstPowerGained(powerGain);
                 GameObject o = Instantiate(HoldPrefabs.uiResearch, HoldResearch.ideaList, false);
                 o.AddComponent<PowerBattery01>();
                 o.name = "PowerBattery01";
