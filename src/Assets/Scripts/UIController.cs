@@ -495,7 +495,7 @@ public class UIController : MonoBehaviour
 		{
 			platStr = "iOS";
 			
-			if (SystemInfo.deviceModel.ToString().IndexOf("iPad") > -1)
+			if (SystemInfo.deviceModel.IndexOf("iPad") > -1)
 			{
 				deviceStr = "Tablet";
 				blurAllowed = false;
@@ -517,7 +517,7 @@ public class UIController : MonoBehaviour
 				
 				blurAllowed = false;
 
-				string temp5 = SystemInfo.deviceModel.ToString();
+				string temp5 = SystemInfo.deviceModel;
 
 				foreach (string tt in blurWhiteList)
 				{
@@ -534,7 +534,7 @@ public class UIController : MonoBehaviour
 				
 				blurAllowed = false;
 
-				string temp5 = SystemInfo.deviceModel.ToString();
+				string temp5 = SystemInfo.deviceModel;
 
 				foreach (string tt in blurWhiteList)
 				{

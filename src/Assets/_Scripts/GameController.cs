@@ -214,7 +214,7 @@ public class GameController : MonoBehaviour
     public void TimePassed()
     {
         System.TimeSpan timeDifference = System.DateTime.Now - timeClose;
-        float timeCalc = float.Parse(timeDifference.TotalSeconds.ToString());
+        float timeCalc = (float)timeDifference.TotalSeconds;
         if (timeCalc < 0)
             timeCalc = 0;
 
