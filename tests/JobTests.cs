@@ -1,4 +1,4 @@
-// One test for each job of shared/jobs.md, played through the start as a player would.
+// One test for each job the game does, played through the start as a player would.
 using System.IO;
 using System.Linq;
 using ArabicSupport;
